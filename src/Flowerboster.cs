@@ -1,0 +1,64 @@
+using UnityEngine;
+
+/// <summary>
+/// Drifts with HoaBooter.velocity and stops once below a height. Only a stopped flower turns into a
+/// bomb.
+/// </summary>
+public class Flowerboster : MonoBehaviour
+{
+    public static Flowerboster instance;
+    Rigidbody rd;
+    public Transform vitridung;
+    GameObject VitriBoss;
+    public bool nobom;
+    private void Awake()
+    {
+        instance = this;
+    }
+    void Start()
+    {
+        rd = GetComponent<Rigidbody>();
+    }
+
+    void Update()
+    {
+        VitriBoss = GameObject.Find("Cannon");
+        // At or below dixuong it halts with z pinned to 0 and becomes armed.
+        if (vitridung.position.y <= HoaBooter.instance.dixuong)
+        {
+
+            rd.velocity = new Vector3(0, 0, 0);
+            rd.position = new Vector3(rd.position.x, rd.position.y, 0);
+            nobom = true;
+        }
+        else if (vitridung.position.y >= HoaBooter.instance.dilen && vitridung.position.y < HoaBooter.instance.dixuong)
+        {
+            rd.velocity = new Vector3(0, 0, 0);
+            rd.position = new Vector3(rd.position.x, rd.position.y, 0);
+            nobom = true;
+        }
+        else
+        {
+
+            // While moving, z is held at -1.5 regardless of the shared velocity.
+            rd.velocity = new Vector3(HoaBooter.instance.velocity.x, HoaBooter.instance.velocity.y, -1.5f);
+            nobom = false;
+        }
+
+
+    }
+    private void OnTriggerEnter(Collider collider)
+    {
+        GameObject collidingObject = collider.gameObject;
+        if (collidingObject.tag == "Sphere")
+        {
+            // An unarmed flower ignores sphere hits. An armed one becomes a bomb and is removed.
+            if (nobom)
+            {
+                BallShooter.instance.CreateBomb();
+                Destroy(gameObject);
+            }
+        }
+
+    }
+}

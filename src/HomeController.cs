@@ -1,0 +1,9 @@
+using UnityEngine;
+using Bravivio;
+
+/// <summary>
+/// All behaviour comes from BaseController.
+/// </summary>
+public class HomeController : BaseController
+{
+}
