@@ -29,7 +29,7 @@ public class Boss1 : MonoBehaviour {
         }
 	}
 
-    void Fire() {
+    public void Fire() {
         GetComponent<Animator>().SetTrigger("fire");
 		// The ball appears 0.5 s after the animation trigger.
 		Timer.Schedule(this, 0.5f, () => {

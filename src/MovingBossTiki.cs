@@ -53,8 +53,8 @@ public class MovingBossTiki : MonoBehaviour
             if (transform.position == pos1.position)
             {
                 nextPos = pos2.position;
-                // With speed at 0, this frame's step does not move the object. canmove stays false
-                // until Reload runs.
+                // TurnLeft runs at once up to its first yield, so the speed is back before this
+                // frame's step. canmove stays false until Reload runs.
                 originalSpeed = speed;
                 speed = 0;
                 StartCoroutine("TurnLeft", originalSpeed);
@@ -105,8 +105,8 @@ public class MovingBossTiki : MonoBehaviour
     IEnumerator TurnLeft(float originalSpeed)
     {
         canmove = false;
-        // The speed is set to 1 here, and later legs keep it.
-        speed = 1;
+        // Restores the speed saved at the stop.
+        speed = originalSpeed;
         Boss1plus.instance.Fire();
         // The pause is random in [minDelay, maxDelay), plus another 0.5 s before Reload lets it
         // move again.
