@@ -64,8 +64,11 @@ namespace UnityEngine
                 foreach (var o in destroying.Distinct().Where(o => !o.destroyed).ToList())
                 {
                     Log("destroy " + o.name);
-                    foreach (var part in Tree(o)) scene.Remove(part);
-                    foreach (var part in Tree(o)) part.destroyed = true;
+                    foreach (var part in Tree(o))
+                    {
+                        scene.Remove(part);
+                        part.destroyed = true;
+                    }
                 }
                 destroying.Clear();
                 routines.RemoveAll(r => r.owner.gameObject.destroyed);
