@@ -19,12 +19,6 @@ public static class Scenes
         return Object(name, x, y, parent).AddComponent<T>();
     }
 
-    static GameObject Prefab(GameObject prefab)
-    {
-        Engine.Prefab(prefab);
-        return prefab;
-    }
-
     public static void Home()
     {
         Engine.Clear();
@@ -46,8 +40,8 @@ public static class Scenes
         tabs.contents = Object("Tabs", 0, 0, shop.transform).transform;
         Object("Tab0", 0, 0, tabs.contents);
         Object("Tab1", 0, 0, tabs.contents);
-        Prefab(rate.gameObject);
-        Prefab(shop.gameObject);
+        Engine.Prefab(rate.gameObject);
+        Engine.Prefab(shop.gameObject);
         Add<DialogController>("DialogController", 0, 0).dialogPrefabs = new Dialog[] { rate, shop };
 
         var map = Add<MapController>("MapController", 0, 0);
@@ -67,15 +61,15 @@ public static class Scenes
         ball.gameObject.tag = "Sphere";
         ball.gameObject.AddComponent<Collider>().radius = 0.25f;
         ball.speed = 10;
-        Prefab(ball.gameObject);
+        Engine.Prefab(ball.gameObject);
         Add<SphereController>("SphereController", 0, 0).spherePrefab = ball;
         var sound = Add<Sound>("Sound", 0, 0);
         sound.gameObject.AddComponent<AudioSource>();
         sound.othersClips = Enum.GetNames<Sound.Others>().Select(clip => new AudioClip { name = clip }).ToArray();
         var utils = Add<MonoUtils>("MonoUtils", 0, 0);
-        utils.boss2Fire = Prefab(Object("Boss2Fire", 0, 0));
-        utils.boss2FireHit = Prefab(Object("Boss2FireHit", 0, 0));
-        utils.bombExplosion = Prefab(Object("BombExplosion", 0, 0));
+        utils.boss2Fire = Engine.Prefab(Object("Boss2Fire", 0, 0));
+        utils.boss2FireHit = Engine.Prefab(Object("Boss2FireHit", 0, 0));
+        utils.bombExplosion = Engine.Prefab(Object("BombExplosion", 0, 0));
 
         var boss1 = Add<Boss1>("Boss1", 6, 3);
         boss1.gameObject.AddComponent<Animator>();
@@ -111,7 +105,7 @@ public static class Scenes
         flower.vitridung = flower.transform;
         flower.gameObject.AddComponent<Rigidbody>();
         flower.gameObject.AddComponent<Collider>();
-        Prefab(flower.gameObject);
+        Engine.Prefab(flower.gameObject);
         var booter = Add<HoaBooter>("HoaBooter", -2, 5);
         booter.skeletonAnimation = booter.gameObject.AddComponent<SkeletonAnimation>();
         Object("Danposi", 0, -0.5f, booter.transform);

@@ -40,9 +40,10 @@ namespace UnityEngine
         }
 
         // Keeps an object that the scene holds as a prefab out of the running scene.
-        public static void Prefab(GameObject prefab)
+        public static GameObject Prefab(GameObject prefab)
         {
             foreach (var o in Tree(prefab)) scene.Remove(o);
+            return prefab;
         }
 
         public static void Run(float seconds)
