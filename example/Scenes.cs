@@ -113,6 +113,7 @@ public static class Scenes
         booter.BosterBullet = flower.gameObject;
         booter.delayBeforeFiring = 3;
         booter.dixuong = 3;
+        booter.dilen = 6;
         booter.velocity = new Vector3(0, -1);
         booter.target = Object("FlowerTarget", -4, 2).transform;
         var flowerdan = Add<Flowerdan>("Flowerdan", -6, 4);

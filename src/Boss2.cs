@@ -90,7 +90,7 @@ public class Boss2 : MonoBehaviour
         Vector3 pos2 = CUtils.GetMiddlePoint(pos1, pos3, 0.5f);
         Vector3[] path = { pos1, pos2, pos3 };
 
-        iTween.MoveTo(fire, iTween.Hash("path", path, "speed", fireSpeed, "easeType", iTween.EaseType.linear, "oncomplete", "OnMoveComplete", "oncompletetarget", gameObject));
+        iTween.MoveTo(fire, iTween.Hash("path", path, "speed", fireSpeed, "easeType", iTween.EaseType.linear, "oncomplete", "OnMoveComplete", "oncompletetarget", gameObject, "oncompleteparams", fire));
         Sound.instance.Play(Sound.Others.Boss2, 0.5f);
     }
 
@@ -129,7 +129,7 @@ public class Boss2 : MonoBehaviour
         }
     }
 
-    void OnMoveComplete()
+    void OnMoveComplete(GameObject fire)
     {
         Destroy(fire);
     }

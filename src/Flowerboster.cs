@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Drifts with HoaBooter.velocity and stops once below a height. Only a stopped flower turns into a
-/// bomb.
+/// Drifts with HoaBooter.velocity and stops once below dixuong or above dilen. Only a stopped flower
+/// turns into a bomb.
 /// </summary>
 public class Flowerboster : MonoBehaviour
 {
@@ -31,7 +31,7 @@ public class Flowerboster : MonoBehaviour
             rd.position = new Vector3(rd.position.x, rd.position.y, 0);
             nobom = true;
         }
-        else if (vitridung.position.y >= HoaBooter.instance.dilen && vitridung.position.y < HoaBooter.instance.dixuong)
+        else if (vitridung.position.y >= HoaBooter.instance.dilen)
         {
             rd.velocity = new Vector3(0, 0, 0);
             rd.position = new Vector3(rd.position.x, rd.position.y, 0);

@@ -1,5 +1,5 @@
 // Stand-in for the iTween library: MoveTo along a path's points at a steady speed, then the
-// "oncomplete" message to "oncompletetarget".
+// "oncomplete" message, with "oncompleteparams", to "oncompletetarget".
 using System.Collections;
 using UnityEngine;
 
@@ -28,6 +28,6 @@ public class iTween : MonoBehaviour
         if (next == path.Length) return;
         transform.position = Vector3.MoveTowards(transform.position, path[next], (float)args["speed"] * Time.deltaTime);
         if (transform.position == path[next] && ++next == path.Length)
-            ((GameObject)args["oncompletetarget"]).SendMessage((string)args["oncomplete"]);
+            ((GameObject)args["oncompletetarget"]).SendMessage((string)args["oncomplete"], args["oncompleteparams"]);
     }
 }

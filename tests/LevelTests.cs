@@ -75,6 +75,10 @@ public class LevelTests
         Assert.Equal(GameObject.Find("Cannon").transform.position, fire.position);
         Assert.Null(GameObject.Find("Boss2Fire"));
         Assert.Equal(new[] { "Boss2_Het", "Boss2_Move", "Boss2" }, Engine.log.Where(line => line.Contains("sound")).Select(line => line.Split(' ')[2]));
+        Boss2.instance.Fire();
+        Boss2.instance.Fire();
+        Engine.Run(1.5f);
+        Assert.Null(GameObject.Find("Boss2Fire"));
     }
 
     [Fact]
@@ -120,6 +124,9 @@ public class LevelTests
         Assert.Equal(Sphere.Type.Bomb, BallShooter.instance.nextBall.type);
         Assert.Equal(BallShooter.instance.transform.position, BallShooter.instance.nextBall.transform.position);
         Assert.Null(GameObject.Find("Flower"));
+        HoaBooter.instance.velocity = new Vector3(0, 1);
+        Engine.Run(4);
+        Assert.True(Flowerboster.instance.nobom);
     }
 
     [Fact]
