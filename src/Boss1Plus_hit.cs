@@ -6,7 +6,7 @@ public class Boss1Plus_hit : MonoBehaviour {
 		// Only colliders tagged Sphere count; each separate entry reports another hit.
 		if (collision.gameObject.tag=="Sphere")
 		{
-			Boss1plus.instance.MMMOnHit();
+			Boss1plus.instance.OnHit();
 		}
 	}
 }

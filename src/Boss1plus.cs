@@ -15,7 +15,7 @@ public class Boss1plus : Boss1
     {
     }
 
-    public void MMMOnHit()
+    public void OnHit()
     {
         if (hits == 0)
         {
