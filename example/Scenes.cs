@@ -109,7 +109,6 @@ public static class Scenes
         var booter = Add<HoaBooter>("HoaBooter", -2, 5);
         booter.skeletonAnimation = booter.gameObject.AddComponent<SkeletonAnimation>();
         Object("Danposi", 0, -0.5f, booter.transform);
-        booter.positionboster = booter.transform;
         booter.BosterBullet = flower.gameObject;
         booter.delayBeforeFiring = 3;
         booter.dixuong = 3;

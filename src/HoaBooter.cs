@@ -49,8 +49,6 @@ public class HoaBooter : MonoBehaviour
     }
     public void BosterBullets()
     {
-        Vector3 vitrinb = positionboster.transform.position - Vector3.forward * 0.3f;
-        vitrinb = new Vector3(vitrinb.x, vitrinb.y, -1.5f);
         skeletonAnimation.state.SetAnimation(0, "ban", false);
         skeletonAnimation.state.AddAnimation(0,"idle",true,0);
         StartCoroutine(ScheduleSpawn());
