@@ -9,7 +9,7 @@ public class Flowerboster : MonoBehaviour
     public static Flowerboster instance;
     Rigidbody rd;
     public Transform vitridung;
-    GameObject VitriBoss;
+    GameObject cannon;
     public bool nobom;
     private void Awake()
     {
@@ -22,7 +22,7 @@ public class Flowerboster : MonoBehaviour
 
     void Update()
     {
-        VitriBoss = GameObject.Find("Cannon");
+        cannon = GameObject.Find("Cannon");
         // At or below dixuong it halts with z pinned to 0 and becomes armed.
         if (vitridung.position.y <= HoaBooter.instance.dixuong)
         {
