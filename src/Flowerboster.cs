@@ -27,13 +27,13 @@ public class Flowerboster : MonoBehaviour
         if (vitridung.position.y <= HoaBooter.instance.dixuong)
         {
 
-            rd.velocity = new Vector3(0, 0, 0);
+            rd.velocity = Vector3.zero;
             rd.position = new Vector3(rd.position.x, rd.position.y, 0);
             nobom = true;
         }
         else if (vitridung.position.y >= HoaBooter.instance.dilen)
         {
-            rd.velocity = new Vector3(0, 0, 0);
+            rd.velocity = Vector3.zero;
             rd.position = new Vector3(rd.position.x, rd.position.y, 0);
             nobom = true;
         }

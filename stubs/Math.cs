@@ -16,6 +16,7 @@ namespace UnityEngine
     {
         public float x = x, y = y, z = z;
 
+        public static Vector3 zero => new(0, 0);
         public static Vector3 down => new(0, -1);
         public static Vector3 forward => new(0, 0, 1);
         public float magnitude => MathF.Sqrt(x * x + y * y + z * z);
