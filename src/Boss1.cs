@@ -41,8 +41,7 @@ public class Boss1 : MonoBehaviour {
             var randomZ = Random.Range(-60, 60);
             // Integer Random.Range excludes the max, so the tilt is -60 to 59 degrees, rotating
             // the downward shot within that fan either side of straight down.
-            var vector3 = Quaternion.Euler(new Vector3(0f, 0f, randomZ)) * Vector3.down;
-            ball.flyingDirection = vector3;
+            ball.flyingDirection = Quaternion.Euler(new Vector3(0f, 0f, randomZ)) * Vector3.down;
             ball.Fly();
         });
     }
