@@ -49,8 +49,7 @@ public class Flowerboster : MonoBehaviour
     }
     private void OnTriggerEnter(Collider collider)
     {
-        GameObject collidingObject = collider.gameObject;
-        if (collidingObject.tag == "Sphere")
+        if (collider.gameObject.tag == "Sphere")
         {
             // An unarmed flower ignores sphere hits. An armed one becomes a bomb and is removed.
             if (nobom)

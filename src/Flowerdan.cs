@@ -28,8 +28,7 @@ public class Flowerdan : MonoBehaviour
     }
     private void OnTriggerEnter(Collider collider)
     {
-        GameObject collidingObject = collider.gameObject;
-        if (collidingObject.tag == "Sphere")
+        if (collider.gameObject.tag == "Sphere")
         {
             // A sphere hit before arrival does nothing.
             if (nobom)
