@@ -22,7 +22,6 @@ public class Boss2 : MonoBehaviour
     public GameObject HUD;
 
     Transform cannonTr;
-    GameObject fire;
     RectTransform[] masks;
     int heartCount;
     int heartRemain;
@@ -78,7 +77,7 @@ public class Boss2 : MonoBehaviour
             return;
         }
 
-        fire = Instantiate(MonoUtils.instance.boss2Fire);
+        GameObject fire = Instantiate(MonoUtils.instance.boss2Fire);
         fire.transform.position = fireTr.position;
 
         AnimationHit(this.gameObject, "attack", false);
